@@ -19,7 +19,7 @@ namespace DalriLia
         public System.Guid id { get; set; }
     }
     
-    [ServiceContractAttribute(Namespace="http://service.example/", SessionMode=SessionMode.Required, CallbackContract=typeof(DalriLia.IServiceCallBack), Name="DalriLia")]
+    [ServiceContractAttribute(Namespace="http://www.ralvoria.de/", SessionMode=SessionMode.Required, CallbackContract=typeof(DalriLia.IServiceCallBack), Name="DalriLia")]
     public interface IService
     {
         [OperationContractAttribute(IsOneWay=true)]
