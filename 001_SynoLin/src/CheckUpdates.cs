@@ -22,7 +22,10 @@ namespace SynoLin
 
             try
             {
-                response = new StreamReader(wc.OpenRead(uri)).ReadToEnd();
+                // Closing the reader hands the connection back; left open, a third check waits
+                // for the two connections the runtime allows per host until it times out.
+                using (StreamReader reader = new StreamReader(wc.OpenRead(uri)))
+                    response = reader.ReadToEnd();
             }
             catch (WebException ex)
             {

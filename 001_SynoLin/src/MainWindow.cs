@@ -1060,6 +1060,8 @@ namespace SynoLin
         /// </summary>
         private void updatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (ConfigurationManager.AppSettings["UpdateUrl"] != null)
+                updateurl = ConfigurationManager.AppSettings["UpdateUrl"];
             CheckUpdates updates = new CheckUpdates(this.updateurl);
             String versionstring = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             String newversion = updates.version;
