@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using System.Threading;
+using System.Windows.Forms;
+using SynoLin;
+using SynoLin.ServiceReference1;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EVTADOR.Tests
+{
+    static class Net
+    {
+        public const string Tmp = "DalriLia.tmp";
+
+        public static string TempFile { get { return Path.Combine(Path.GetTempPath(), Tmp); } }
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public static string Address(int port) { return "net.tcp://127.0.0.1:" + port + "/DalriLia"; }
+
+        public static NetTcpBinding Binding() { return new NetTcpBinding(SecurityMode.None); }
+
+        /// <summary>Hosts a service instance on loopback, as CaldeZo and ElleVel do from their config.</summary>
+        public static ServiceHost Host(int port, DalriLia.ServiceImplementation instance = null)
+        {
+            var host = new ServiceHost(instance ?? new DalriLia.ServiceImplementation());
+            host.AddServiceEndpoint(typeof(DalriLia.IService), Binding(), Address(port));
+            host.Open();
+            return host;
+        }
+
+        public static DalriLiaClient Client(int port, Recorder callback)
+        {
+            return new DalriLiaClient(new InstanceContext(callback), Binding(), new EndpointAddress(Address(port)));
+        }
+
+        public static bool Until(Func<bool> condition, int seconds = 20)
+        {
+            var end = DateTime.UtcNow.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.UtcNow > end) return false;
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        public static string RepoFile(string relative)
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "EVTADOR.slnx"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, relative);
+        }
+
+        /// <summary>A row in the 14-column format that the window sends.</summary>
+        public static string Row(string nr, string orga, string einheit = "", string status = "Auf Anmarsch", string k = "", string crew = "0\t0\t0", string rest = "\t\t")
+        {
+            return nr + "\t" + orga + "\tOberursel\t\t" + einheit + "\t" + status + "\t" + crew + "\t" + k + "\t\t" + rest;
+        }
+    }
+
+    /// <summary>A client's callback that keeps every list the server pushes.</summary>
+    [CallbackBehavior(UseSynchronizationContext = false)]
+    class Recorder : DalriLiaCallback
+    {
+        public readonly BlockingCollection<string> Lists = new BlockingCollection<string>();
+
+        public void ListUpdated(string message) { Lists.Add(message); }
+
+        public string Next(int seconds = 20)
+        {
+            string s;
+            Assert.True(Lists.TryTake(out s, seconds * 1000), "no list arrived");
+            return s;
+        }
+    }
+
+    /// <summary>
+    /// A real MainWindow on its own STA thread, joined to two real servers on the endpoints of the
+    /// test configuration. Dialogs are answered from a timer on the window's thread.
+    /// </summary>
+    class Ui : IDisposable
+    {
+        public MainWindow W;
+        public readonly List<string> Shown = new List<string>();
+        public readonly ServiceHost[] Hosts;
+        readonly Queue<Func<bool>> answers = new Queue<Func<bool>>();
+        readonly Thread thread;
+
+        public Ui()
+        {
+            File.Delete(Net.TempFile);
+            Hosts = new[] { Net.Host(18731), Net.Host(18732) };
+            var ready = new ManualResetEventSlim();
+            thread = new Thread(() =>
+            {
+                W = new MainWindow();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => { lock (answers) if (answers.Count > 0 && answers.Peek()()) answers.Dequeue(); };
+                timer.Start();
+                W.Shown += (s, e) => ready.Set();
+                Application.Run(W);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(ready.Wait(30000), "window did not open");
+        }
+
+        public T Call<T>(Func<T> f) { return (T)W.Invoke(f); }
+
+        public void Do(Action a) { Run(() => { a(); return 0; }); }
+
+        /// <summary>Runs a user action on the window's thread; dialogs it opens must have answers queued.</summary>
+        void Run(Func<int> a)
+        {
+            var r = W.BeginInvoke(a);
+            Assert.True(r.AsyncWaitHandle.WaitOne(60000), "the action did not end; open dialog: " + string.Join(" | ", Shown));
+            W.EndInvoke(r);
+        }
+
+        public T C<T>(string field) where T : class
+        {
+            return (T)typeof(MainWindow).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(W);
+        }
+
+        public void Click(string item) { Do(() => { var c = C<object>(item); if (c is ToolStripItem) ((ToolStripItem)c).PerformClick(); else ((Button)c).PerformClick(); }); }
+
+        public void Answer(DialogResult result)
+        {
+            Queue(() =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box == null) return false;
+                lock (Shown) Shown.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                box.DialogResult = result;
+                return true;
+            });
+        }
+
+        public void AnswerFile(string dialog, string path)
+        {
+            var d = C<FileDialog>(dialog);
+            Queue(() =>
+            {
+                var form = (Form)Field(typeof(FileDialog), d, "form");
+                if (form == null || !form.Visible) return false;
+                ((ComboBox)Field(typeof(FileDialog), d, "fileNameComboBox")).Text = path;
+                ((Button)Field(typeof(FileDialog), d, "openSaveButton")).PerformClick();
+                return true;
+            });
+        }
+
+        public void Queue(Func<bool> answer) { lock (answers) answers.Enqueue(answer); }
+
+        static object Field(Type t, object o, string name)
+        {
+            return t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public string[] Column(int c)
+        {
+            return Call(() => W.ausgabeListView.Items.Cast<ListViewItem>().Select(i => i.SubItems[c].Text).ToArray());
+        }
+
+        public string[] Rows()
+        {
+            return Call(() => W.ausgabeListView.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray());
+        }
+
+        public void Wait(Func<bool> condition, string what)
+        {
+            Assert.True(Net.Until(() => Call(condition)), what);
+        }
+
+        /// <summary>Fills the entry form and clicks Eintragen, then waits for the row to come back.</summary>
+        public void Enter(string orga, string einheit = "", string status = "Auf Anmarsch", string ort = "Oberursel")
+        {
+            int before = Call(() => W.ausgabeListView.Items.Count);
+            Do(() =>
+            {
+                C<TextBox>("kennwortTextBox").Text = orga;
+                W.einheitTextBox.Text = einheit;
+                W.ortskennungTextBox.Text = ort;
+                C<ComboBox>("statusTextBox").Text = status;
+            });
+            Click("eintragenButton");
+            Wait(() => W.ausgabeListView.Items.Count == before + 1, "the new row did not arrive");
+        }
+
+        public void Select(params int[] rows)
+        {
+            Do(() =>
+            {
+                W.ausgabeListView.SelectedItems.Clear();
+                foreach (int r in rows) W.ausgabeListView.Items[r].Selected = true;
+            });
+        }
+
+        public void Dispose()
+        {
+            if (thread.IsAlive && !W.IsDisposed)
+            {
+                Answer(DialogResult.Yes);
+                Do(() => W.Close());
+            }
+            foreach (var h in Hosts) h.Abort();
+        }
+    }
+}
