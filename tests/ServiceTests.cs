@@ -25,9 +25,9 @@ namespace EVTADOR.Tests
 
         public void Dispose()
         {
+            // The hosts stay open until the run ends (see Ui.hosts).
             a.Abort();
             b.Abort();
-            host.Abort();
         }
 
         void Register()
@@ -152,7 +152,6 @@ namespace EVTADOR.Tests
             finally
             {
                 c.Abort();
-                host2.Abort();
             }
         }
 
@@ -179,7 +178,6 @@ namespace EVTADOR.Tests
             finally
             {
                 c.Abort();
-                host2.Abort();
             }
         }
     }

@@ -99,14 +99,36 @@ namespace EVTADOR.Tests
     {
         public MainWindow W;
         public readonly List<string> Shown = new List<string>();
-        public readonly ServiceHost[] Hosts;
         readonly Queue<Func<bool>> answers = new Queue<Func<bool>>();
         readonly Thread thread;
 
-        public Ui()
+        /// <summary>
+        /// The two servers stay open for the whole run: Mono's listener loop can throw on a thread
+        /// of its own when a host is closed while it waits, and that ends the run.
+        /// </summary>
+        static readonly System.ServiceModel.ServiceHost[] hosts = { Net.Host(18731), Net.Host(18732) };
+
+        /// <param name="rows">The list that the first server holds when the window starts, under the header "Einsatz".</param>
+        public Ui(params string[] rows)
         {
-            File.Delete(Net.TempFile);
-            Hosts = new[] { Net.Host(18731), Net.Host(18732) };
+            foreach (var port in new[] { 18732, 18731 })
+            {
+                var r = new Recorder();
+                var seed = Net.Client(port, r);
+                var id = Guid.NewGuid();
+                seed.RegisterClient(id);
+                seed.PurgeAll();
+                r.Next();
+                if (port == 18731)
+                {
+                    seed.SetHeader("Einsatz");
+                    foreach (var row in rows) seed.SendRow(row);
+                    for (int i = 0; i <= rows.Length; i++) r.Next();
+                }
+                seed.UnRegisterClient(id);
+                seed.GetLfdNr();
+                seed.Abort();
+            }
             var ready = new ManualResetEventSlim();
             thread = new Thread(() =>
             {
@@ -121,6 +143,7 @@ namespace EVTADOR.Tests
             thread.IsBackground = true;
             thread.Start();
             Assert.True(ready.Wait(30000), "window did not open");
+            Assert.True(Net.Until(() => Call(() => W.ausgabeListView.Items.Count == rows.Length)), "the list did not arrive");
         }
 
         public T Call<T>(Func<T> f) { return (T)W.Invoke(f); }
@@ -154,25 +177,34 @@ namespace EVTADOR.Tests
             });
         }
 
+        /// <summary>Answers a file dialog as a user does: types the path and clicks Open or Save.</summary>
         public void AnswerFile(string dialog, string path)
         {
-            var d = C<FileDialog>(dialog);
-            Queue(() =>
+            AnswerDialog(dialog, d =>
             {
-                var form = (Form)Field(typeof(FileDialog), d, "form");
-                if (form == null || !form.Visible) return false;
                 ((ComboBox)Field(typeof(FileDialog), d, "fileNameComboBox")).Text = path;
                 ((Button)Field(typeof(FileDialog), d, "openSaveButton")).PerformClick();
+            });
+        }
+
+        public void AnswerDialog(string dialog, Action<CommonDialog> answer)
+        {
+            var d = C<CommonDialog>(dialog);
+            Queue(() =>
+            {
+                var form = (Form)Field(typeof(CommonDialog), d, "form");
+                if (form == null || !form.Visible) return false;
+                answer(d);
                 return true;
             });
         }
 
-        public void Queue(Func<bool> answer) { lock (answers) answers.Enqueue(answer); }
-
-        static object Field(Type t, object o, string name)
+        public static object Field(Type t, object o, string name)
         {
             return t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
+
+        public void Queue(Func<bool> answer) { lock (answers) answers.Enqueue(answer); }
 
         public string[] Column(int c)
         {
@@ -204,6 +236,19 @@ namespace EVTADOR.Tests
             Wait(() => W.ausgabeListView.Items.Count == before + 1, "the new row did not arrive");
         }
 
+        /// <summary>Opens the list's context menu, as a right click does, and clicks one of its items.</summary>
+        public void Context(string item)
+        {
+            Do(() => C<ContextMenuStrip>("ausgabeListViewContextMenuStrip").Show(W.ausgabeListView, new System.Drawing.Point(20, 40)));
+            Click(item);
+        }
+
+        /// <summary>Raises a control's event the way Windows Forms does, through its protected On... method.</summary>
+        public void Raise(Control control, string method, EventArgs e)
+        {
+            Do(() => control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e }));
+        }
+
         public void Select(params int[] rows)
         {
             Do(() =>
@@ -220,7 +265,9 @@ namespace EVTADOR.Tests
                 Answer(DialogResult.Yes);
                 Do(() => W.Close());
             }
-            foreach (var h in Hosts) h.Abort();
+            // The window leaves its channel open, as a program that ends does; closing the socket
+            // ends the session, or the servers would refuse new sessions past Mono's limit of ten.
+            C<SynoLin.ServiceReference1.DalriLiaClient>("_client").Abort();
         }
     }
 }

@@ -21,6 +21,13 @@ namespace SynoLin
 
         public void ListUpdated(string message)
         {
+            // Mono's WCF calls back on a worker thread and not through the window's
+            // synchronization context, so the update is posted to the window's thread here.
+            if (window.InvokeRequired)
+            {
+                window.BeginInvoke(new Action<string>(ListUpdated), message);
+                return;
+            }
             // Called before the items are cleared and paired with ausgabeListViewAfterUpdate at
             // the end, so any state it keeps spans the whole rebuild.
             window.ausgabeListViewBeforeUpdate();
