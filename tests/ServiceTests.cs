@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.ServiceModel;
 using DalriLia;
 using Xunit;
 
@@ -10,7 +9,6 @@ namespace EVTADOR.Tests
     public class ServiceTests : IDisposable
     {
         readonly int port = Net.FreePort();
-        readonly ServiceHost host;
         readonly Recorder ra = new Recorder(), rb = new Recorder();
         readonly SynoLin.ServiceReference1.DalriLiaClient a, b;
         readonly Guid ida = Guid.NewGuid(), idb = Guid.NewGuid();
@@ -18,7 +16,7 @@ namespace EVTADOR.Tests
         public ServiceTests()
         {
             File.Delete(Net.TempFile);
-            host = Net.Host(port);
+            Net.Host(port);
             a = Net.Client(port, ra);
             b = Net.Client(port, rb);
         }
@@ -137,22 +135,9 @@ namespace EVTADOR.Tests
             ra.Next(); ra.Next();
             Assert.Equal(new[] { "v1.49", "0002", "Einsatz", Net.Row("0001", "DRK") }, File.ReadAllLines(Net.TempFile));
 
-            var port2 = Net.FreePort();
-            var host2 = Net.Host(port2);
-            var r = new Recorder();
-            var c = Net.Client(port2, r);
-            try
-            {
-                var id = Guid.NewGuid();
-                c.RegisterClient(id);
-                c.GetList(id);
-                Assert.Equal("Einsatz\n" + Net.Row("0001", "DRK") + "\n", r.Next());
-                Assert.Equal(2, c.GetLfdNr());
-            }
-            finally
-            {
-                c.Abort();
-            }
+            int lfdnr;
+            Assert.Equal("Einsatz\n" + Net.Row("0001", "DRK") + "\n", Started(out lfdnr));
+            Assert.Equal(2, lfdnr);
         }
 
         [Fact] // S5: the temp file's rules
@@ -163,17 +148,26 @@ namespace EVTADOR.Tests
             Assert.False(File.Exists(Net.TempFile));
 
             File.WriteAllLines(Net.TempFile, new[] { "v1.49", "fünf", "Alt", Net.Row("0004", "DRK") });
-            var port2 = Net.FreePort();
-            var host2 = Net.Host(port2, new ServiceImplementation());
+            int lfdnr;
+            Assert.Equal("\n", Started(out lfdnr));
+            Assert.Equal(1, lfdnr);
+        }
+
+        /// <summary>A new service instance, as at a server's start: the list it loaded and its next Lfd.Nr.</summary>
+        static string Started(out int lfdnr)
+        {
+            int port = Net.FreePort();
+            Net.Host(port);
             var r = new Recorder();
-            var c = Net.Client(port2, r);
+            var c = Net.Client(port, r);
             try
             {
                 var id = Guid.NewGuid();
                 c.RegisterClient(id);
                 c.GetList(id);
-                Assert.Equal("\n", r.Next());
-                Assert.Equal(1, c.GetLfdNr());
+                var list = r.Next();
+                lfdnr = c.GetLfdNr();
+                return list;
             }
             finally
             {

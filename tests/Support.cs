@@ -37,9 +37,9 @@ namespace EVTADOR.Tests
         public static NetTcpBinding Binding() { return new NetTcpBinding(SecurityMode.None); }
 
         /// <summary>Hosts a service instance on loopback, as CaldeZo and ElleVel do from their config.</summary>
-        public static ServiceHost Host(int port, DalriLia.ServiceImplementation instance = null)
+        public static ServiceHost Host(int port)
         {
-            var host = new ServiceHost(instance ?? new DalriLia.ServiceImplementation());
+            var host = new ServiceHost(new DalriLia.ServiceImplementation());
             host.AddServiceEndpoint(typeof(DalriLia.IService), Binding(), Address(port));
             host.Open();
             return host;
