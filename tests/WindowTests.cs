@@ -269,6 +269,8 @@ namespace EVTADOR.Tests
             Assert.Equal("Großbrand Oberursel\n", r.Next());
             other.SetHeader("Hochwasser");
             ui.Wait(() => ui.W.headerTextBox.Text == "Hochwasser", "the header did not arrive");
+            other.UnRegisterClient(id);
+            other.GetLfdNr();
             other.Abort();
         }
 
