@@ -19,9 +19,7 @@ namespace EVTADOR.Tests
 {
     static class Net
     {
-        public const string Tmp = "DalriLia.tmp";
-
-        public static string TempFile { get { return Path.Combine(Path.GetTempPath(), Tmp); } }
+        public static string TempFile { get { return Path.Combine(Path.GetTempPath(), "DalriLia.tmp"); } }
 
         public static int FreePort()
         {
@@ -59,13 +57,6 @@ namespace EVTADOR.Tests
                 Thread.Sleep(20);
             }
             return true;
-        }
-
-        public static string RepoFile(string relative)
-        {
-            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dir.FullName, "EVTADOR.slnx"))) dir = dir.Parent;
-            return Path.Combine(dir.FullName, relative);
         }
 
         /// <summary>A row in the 14-column format that the window sends.</summary>
