@@ -86,10 +86,7 @@ namespace EVTADOR.Tests
         public void AClientWhoseCallbackFailsIsDropped()
         {
             Register();
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
+            Net.WithServerLog(output =>
             {
                 a.Abort();
                 Assert.True(Net.Until(() =>
@@ -98,11 +95,7 @@ namespace EVTADOR.Tests
                     rb.Next();
                     return output.ToString().Contains("Client zwangsweise abgemeldet, Gesamt: 1");
                 }), output.ToString());
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
         }
 
         [Fact] // S4

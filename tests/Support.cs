@@ -59,6 +59,22 @@ namespace EVTADOR.Tests
             return true;
         }
 
+        /// <summary>Runs the body while the in-process servers' console log is captured in the writer it gets.</summary>
+        public static void WithServerLog(Action<StringWriter> body)
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                body(output);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
         /// <summary>A row in the 14-column format that the window sends.</summary>
         public static string Row(string nr, string orga, string einheit = "", string status = "Auf Anmarsch", string k = "", string crew = "0\t0\t0", string rest = "\t\t")
         {

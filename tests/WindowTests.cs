@@ -434,10 +434,7 @@ namespace EVTADOR.Tests
         public void BeendenAsksAndUnregisters()
         {
             Open();
-            var output = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(output);
-            try
+            Net.WithServerLog(output =>
             {
                 ui.Answer(DialogResult.No);
                 ui.Click("beendenToolStripMenuItem");
@@ -445,11 +442,7 @@ namespace EVTADOR.Tests
                 ui.Answer(DialogResult.Yes);
                 ui.Click("beendenToolStripMenuItem");
                 Assert.True(Net.Until(() => output.ToString().Contains("Client abgemeldet, Gesamt: 0")), output.ToString());
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
             Assert.Equal(new[] { "Wollen Sie die Anwendung wirklich beenden?", "Wollen Sie die Anwendung wirklich beenden?" }, ui.Shown);
         }
 
