@@ -290,9 +290,18 @@ namespace EVTADOR.Tests
             pages.Clear();
             ui.Do(() => ui.W.statusAufAnmarschToolStripMenuItem.PerformClick());
             ui.Wait(() => ui.W.ausgabeListView.Items.Count == 0, "the filter did not apply");
+            Func<int> jobs = () =>
+            {
+                var lpstat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("lpstat", "-W all -o PDF") { UseShellExecute = false, RedirectStandardOutput = true });
+                var lines = lpstat.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+                lpstat.WaitForExit();
+                return lines;
+            };
+            int before = jobs();
             ui.AnswerDialog("printDialog1", d => ((Button)Ui.Field(typeof(PrintDialog), d, "accept_button")).PerformClick());
             ui.Click("druckenToolStripMenuItem");
             Assert.Equal(new[] { false }, pages);
+            Assert.True(Net.Until(() => jobs() > before), "Drucken sent no job to the PDF printer");
         }
 
         [Fact] // C14

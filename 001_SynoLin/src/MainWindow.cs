@@ -1453,6 +1453,8 @@ namespace SynoLin
                 printDocument1.DefaultPageSettings.Landscape = true;  // Querformat drucken
                 printDocument1.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("A4", 826, 1169);   // Blattgröße
                 printDocument1.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(0x28, 0x28, 80, 0x28);   // Ränder
+                // Mono's Druckvorschau leaves its preview controller on the document: print to the printer again
+                printDocument1.PrintController = new PrintControllerWithStatusDialog(new System.Drawing.Printing.StandardPrintController());
                 printDocument1.Print(); // Starte den Druck
             }
         }
