@@ -60,10 +60,16 @@ namespace EVTADOR.Tests
             ui.Select(row);
             ui.Context("editierenToolStripMenuItem");
             ui.Do(() => { ui.C<ComboBox>("statusTextBox").Text = status; if (change != null) change(); });
+            return AfterChange(() => ui.Click("eintragenButton"), "the update did not arrive")[row];
+        }
+
+        /// <summary>Runs a user action and waits until the list it changes comes back from the server.</summary>
+        string[] AfterChange(Action act, string what)
+        {
             var before = string.Join("\n", ui.Rows());
-            ui.Click("eintragenButton");
-            ui.Wait(() => string.Join("\n", ui.Rows()) != before, "the update did not arrive");
-            return ui.Rows()[row];
+            act();
+            ui.Wait(() => string.Join("\n", ui.Rows()) != before, what);
+            return ui.Rows();
         }
 
         [Fact] // C3: the status rules of Update
@@ -122,11 +128,9 @@ namespace EVTADOR.Tests
 
         string Quick(string item)
         {
-            var before = string.Join("\n", ui.Rows());
             ui.Select(0);
-            ui.Context(item);
-            ui.Wait(() => string.Join("\n", ui.Rows()) != before, item + " sent nothing");
-            return string.Join("|", ui.Rows()[0].Split('|').Skip(5));
+            var rows = AfterChange(() => ui.Context(item), item + " sent nothing");
+            return string.Join("|", rows[0].Split('|').Skip(5));
         }
 
         [Fact] // C6: the quick status menu and its rules
@@ -183,7 +187,7 @@ namespace EVTADOR.Tests
         void Filter(Action click, params string[] shown)
         {
             ui.Do(click);
-            ui.Wait(() => string.Join(",", ui.W.ausgabeListView.Items.Cast<ListViewItem>().Select(i => i.Text)) == string.Join(",", shown), "shown: " + string.Join(",", ui.Column(0)) + ", expected " + string.Join(",", shown));
+            ui.Wait(() => ui.Column(0).SequenceEqual(shown), "shown: " + string.Join(",", ui.Column(0)) + ", expected " + string.Join(",", shown));
         }
 
         [Fact] // C9: the filter combinations

@@ -1060,8 +1060,7 @@ namespace SynoLin
         /// </summary>
         private void updatesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (ConfigurationManager.AppSettings["UpdateUrl"] != null)
-                updateurl = ConfigurationManager.AppSettings["UpdateUrl"];
+            updateurl = ConfigurationManager.AppSettings["UpdateUrl"] ?? updateurl;
             CheckUpdates updates = new CheckUpdates(this.updateurl);
             String versionstring = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             String newversion = updates.version;
