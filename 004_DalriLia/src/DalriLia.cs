@@ -103,12 +103,16 @@ namespace DalriLia
 
         public void UnRegisterClient(System.Guid guid)
         {
-            IEnumerable<Client> clientList = clients.Keys.Where(c => c.id == guid);
-            clients.Remove(clientList.First());
+            lock (locker)
+            {
+                IEnumerable<Client> clientList = clients.Keys.Where(c => c.id == guid);
+                if (clientList.Any())
+                    clients.Remove(clientList.First());
                 if (SynoLinEventLog != null)
-                SynoLinEventLog.WriteEntry("Client abgemeldet, Gesamt: " + clients.Count.ToString(), EventLogEntryType.Information);
-            else
-                Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - Client abgemeldet, Gesamt: " + clients.Count.ToString());
+                    SynoLinEventLog.WriteEntry("Client abgemeldet, Gesamt: " + clients.Count.ToString(), EventLogEntryType.Information);
+                else
+                    Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - Client abgemeldet, Gesamt: " + clients.Count.ToString());
+            }
         }
 
         public void KeepAlive(System.Guid guid)
@@ -133,7 +137,10 @@ namespace DalriLia
                 SynoLinEventLog.WriteEntry("GetList, Liste angefordert", EventLogEntryType.Information);
             else
                 Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - GetList, Liste angefordert ");
-            CallBackSingle(id);
+            lock (locker)
+            {
+                CallBackSingle(id);
+            }
         }
 
         public void SendRow(string s)
@@ -145,10 +152,13 @@ namespace DalriLia
                 else
                     Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - SendRow: " + s);
 
-                gesamtliste.Add(s);
-                lfdnr += 1;
-                CallBack();
-                SaveToTemp();
+                lock (locker)
+                {
+                    gesamtliste.Add(s);
+                    lfdnr += 1;
+                    CallBack();
+                    SaveToTemp();
+                }
             }
         }
 
@@ -156,53 +166,59 @@ namespace DalriLia
         {
             string[] splits = s.Split('\t');
 
-            int arrIndex = -1;
-            int i = 0;
-            foreach (string item in gesamtliste)
+            lock (locker)
             {
-                string[] itemsplits = item.Split('\t');
-                if (splits[0].Equals(itemsplits[0]))
+                int arrIndex = -1;
+                int i = 0;
+                foreach (string item in gesamtliste)
                 {
-                    arrIndex = i;
+                    string[] itemsplits = item.Split('\t');
+                    if (splits[0].Equals(itemsplits[0]))
+                    {
+                        arrIndex = i;
+                    }
+                    i++;
                 }
-                i++;
-            }
-            if (arrIndex >= 0)
-            {
-                gesamtliste[arrIndex] = s;
-            }
+                if (arrIndex >= 0)
+                {
+                    gesamtliste[arrIndex] = s;
+                }
 			
-            if (SynoLinEventLog != null)
-                SynoLinEventLog.WriteEntry("UpdateRow: " + s, EventLogEntryType.Information);
-            else
-                Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - UpdateRow: " + s);
-            CallBack();
-            SaveToTemp();
+                if (SynoLinEventLog != null)
+                    SynoLinEventLog.WriteEntry("UpdateRow: " + s, EventLogEntryType.Information);
+                else
+                    Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - UpdateRow: " + s);
+                CallBack();
+                SaveToTemp();
+            }
         }
 
         public void DeleteRow(string s)
         {
-            int arrIndex = -1;
-            int i = 0;
-            foreach (string item in gesamtliste)
+            lock (locker)
             {
-                string[] itemsplits = item.Split('\t');
-                if (s.Equals(itemsplits[0]))
+                int arrIndex = -1;
+                int i = 0;
+                foreach (string item in gesamtliste)
                 {
-                    arrIndex = i;
+                    string[] itemsplits = item.Split('\t');
+                    if (s.Equals(itemsplits[0]))
+                    {
+                        arrIndex = i;
+                    }
+                    i++;
                 }
-                i++;
+                if (arrIndex >= 0)
+                {
+                    gesamtliste.RemoveAt(arrIndex);
+                }
+                if (SynoLinEventLog != null)
+                    SynoLinEventLog.WriteEntry("DeleteRow: " + s + " - ArrayIndex: " + arrIndex.ToString(), EventLogEntryType.Information);
+                else
+                    Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - DeleteRow: " + s + " - ArrayIndex: " + arrIndex.ToString());
+                CallBack();
+                SaveToTemp();
             }
-            if (arrIndex >= 0)
-            {
-                gesamtliste.RemoveAt(arrIndex);
-            }
-            if (SynoLinEventLog != null)
-                SynoLinEventLog.WriteEntry("DeleteRow: " + s + " - ArrayIndex: " + arrIndex.ToString(), EventLogEntryType.Information);
-            else
-                Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - DeleteRow: " + s + " - ArrayIndex: " + arrIndex.ToString());
-			CallBack();
-            SaveToTemp();
         }
 
         public void PurgeAll()
@@ -211,11 +227,14 @@ namespace DalriLia
                 SynoLinEventLog.WriteEntry("PurgeAll", EventLogEntryType.Information);
             else
                 Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - PurgeAll");
-            gesamtliste.Clear();
-            lfdnr = 1;
-            header = "";
-            CallBack();            
-            SaveToTemp();
+            lock (locker)
+            {
+                gesamtliste.Clear();
+                lfdnr = 1;
+                header = "";
+                CallBack();            
+                SaveToTemp();
+            }
         }
 
         public void SetHeader(string s)
@@ -224,9 +243,12 @@ namespace DalriLia
                 SynoLinEventLog.WriteEntry("SetHeader: " + s, EventLogEntryType.Information);
             else
                 Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - SetHeader: " + s);
-            header = s;
-            CallBack();
-            SaveToTemp();
+            lock (locker)
+            {
+                header = s;
+                CallBack();
+                SaveToTemp();
+            }
         }
 
         private void CallBack()
