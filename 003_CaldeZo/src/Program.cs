@@ -13,8 +13,9 @@ namespace CaldeZo {
             serviceHost.Open();
             Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - Server gestartet.");
             // Exact, case-sensitive match: "Exit" or " exit" keeps the loop running. If standard
-            // input ends, ReadLine returns null and Equals throws, so the host is never closed.
-            while (!Console.ReadLine().Equals("exit")) { }
+            // input ends, ReadLine returns null and the server stops as on "exit".
+            string line;
+            while ((line = Console.ReadLine()) != null && !line.Equals("exit")) { }
             Console.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " - Server wird gestoppt...");
             // Close waits for in-flight calls to finish before the stopped time is logged.
             serviceHost.Close();
