@@ -95,6 +95,20 @@ namespace EVTADOR.Tests
             Assert.Equal(new[] { "P1", "", "" }, Edit(0, "Vorgeplant").Split('|').Skip(11));
             Edit(0, "Ruhepause", () => ui.C<TextBox>("parkplatzTextBox").Text = "P2");
             Assert.Equal(new[] { "", "", "" }, Edit(0, "Vorgeplant").Split('|').Skip(11));
+
+            // Another client deletes a row above the one in the form: Update still changes that row.
+            var other = Net.Client(18731, new Recorder());
+            other.SendRow(Net.Row("0002", "THW"));
+            other.SendRow(Net.Row("0003", "ASB"));
+            ui.Wait(() => ui.W.ausgabeListView.Items.Count == 3, "the new rows did not arrive");
+            ui.Select(1);
+            ui.Context("editierenToolStripMenuItem");
+            other.DeleteRow("0001");
+            ui.Wait(() => ui.W.ausgabeListView.Items.Count == 2, "the row was not deleted");
+            ui.Do(() => ui.C<ComboBox>("statusTextBox").Text = "Eingetroffen");
+            var rows = AfterChange(() => ui.Click("eintragenButton"), "the update did not arrive");
+            other.Abort();
+            Assert.Equal(new[] { "0002|THW|Eingetroffen", "0003|ASB|Auf Anmarsch" }, rows.Select(r => r.Split('|')).Select(f => f[0] + "|" + f[1] + "|" + f[5]));
         }
 
         [Fact] // C4

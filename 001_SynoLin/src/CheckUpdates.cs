@@ -33,6 +33,10 @@ namespace SynoLin
                 MessageBox.Show(ex.Message);
                 return;
             }
+            finally
+            {
+                wc.Dispose();
+            }
 
             string[] informations = response.Split(';');
 

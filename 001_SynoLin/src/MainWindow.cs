@@ -25,6 +25,7 @@ namespace SynoLin
         private string bsrantemp = ""; // Merkt sich EVTADOR-an-Zeit
         private string bsrabtemp = ""; // Merkt sich EVTADOR-ab-Zeit
         private string statustemp = ""; // Merkt sich Status
+        private string lfdnrtemp = ""; // Merkt sich Lfd.Nr. der editierten Zeile
         private DalriLiaClient _client;
         ListView.ListViewItemCollection printliste;
         IEnumerator printMyEnum;
@@ -168,7 +169,7 @@ namespace SynoLin
                     // Organisation, Ortskennung, Kennziffer, Einheit, Status, FÜ, UF, MA, K, KFZ,
                     // Parkplatz, EVTADOR an, EVTADOR ab. The last field has no trailing tab, so there are
                     // always 13 tabs.
-                    eintragungsstring = ausgabeListView.Items[selectedIndex].Text + "\t";
+                    eintragungsstring = lfdnrtemp + "\t";
                     eintragungsstring = eintragungsstring + kennwortTextBox.Text + "\t";
                     eintragungsstring = eintragungsstring + ortskennungTextBox.Text + "\t";
                     eintragungsstring = eintragungsstring + kennzifferTextBox.Text + "\t";
@@ -904,8 +905,10 @@ namespace SynoLin
                 foreach (ListViewItem item in ausgabeListView.SelectedItems)
                 {
                     // Loads the selected row into the form and remembers the old status and both
-                    // times. eintragenButton_Click uses them to derive the new time fields.
+                    // times. eintragenButton_Click uses them to derive the new time fields. The
+                    // Lfd.Nr. is kept too, as the row's index changes when the list is rebuilt.
                     foreach (int i in ausgabeListView.SelectedIndices) selectedIndex = i;
+                    lfdnrtemp = item.Text; // Lfd.Nr.-Merker speichern
                     kennwortTextBox.Text = item.SubItems[1].Text;
                     ortskennungTextBox.Text = item.SubItems[2].Text;
                     kennzifferTextBox.Text = item.SubItems[3].Text;
@@ -1615,6 +1618,11 @@ namespace SynoLin
                 seitennummer = 1;       // Seitenzaehler fuer naechsten Druckjob resetten
                 printMyEnum.Reset();    // Closing MyEnumerator
             }
+            // Format, Schriften und Stift der Seite freigeben
+            centerFormat.Dispose();
+            drucktitelfont.Dispose();
+            druckfont.Dispose();
+            p.Dispose();
         }
 
         /// <summary>
@@ -1633,63 +1641,65 @@ namespace SynoLin
                 {
                     // Uses the system ANSI code page and ";" as the separator. Field text is
                     // written without quoting.
-                    StreamWriter exportCSV = new StreamWriter(name, false, System.Text.Encoding.Default);
-                    // CSV-Datei erstellen
-                    string einheitname = "";
-                    string headername = "";
-
-                    if (ConfigurationManager.AppSettings["EinheitName"] != null)
-                        einheitname = ConfigurationManager.AppSettings["EinheitName"];
-                    if (!(einheitname.Equals("")) && !(headerTextBox.Text.Equals("")))
-                        headername = einheitname + ", " + headerTextBox.Text;
-                    else if (!(einheitname.Equals("")) && (headerTextBox.Text.Equals("")))
-                        headername = einheitname;
-                    else
-                        headername = headerTextBox.Text;
-
-                    if (filterAktivLabel.Visible == true)
+                    using (StreamWriter exportCSV = new StreamWriter(name, false, System.Text.Encoding.Default))
                     {
-                        headername += " - Liste gefiltert";
-                    }
+                        // CSV-Datei erstellen
+                        string einheitname = "";
+                        string headername = "";
 
-                    exportCSV.WriteLine(headername);
-                    // The file starts with two lines (title, export time) before the column
-                    // header.
-                    exportCSV.WriteLine("Exportdatum/-zeit:;" + DateTime.Now.ToString("yyyy-MM-dd") + " " + DateTime.Now.ToString("HH:mm"));
-                    exportCSV.WriteLine("Lfd.Nr.;Organisation;Ortskennung;Kennziffer;Einheit;Status;Führer;Unterführer;Mannschaft;Kontaminiert;KFZ-Kennzeichen;Parkplatz;EVTADOR an;EVTADOR ab");
-                    while (exportMyEnum.MoveNext())
-                    {
-                        ListViewItem erzeile = (ListViewItem)exportMyEnum.Current;
-                        exportCSV.Write(erzeile.Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[1].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[2].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[3].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[4].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[5].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[6].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[7].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[8].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[9].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[10].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[11].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[12].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[13].Text);
-                        exportCSV.WriteLine("");
+                        if (ConfigurationManager.AppSettings["EinheitName"] != null)
+                            einheitname = ConfigurationManager.AppSettings["EinheitName"];
+                        if (!(einheitname.Equals("")) && !(headerTextBox.Text.Equals("")))
+                            headername = einheitname + ", " + headerTextBox.Text;
+                        else if (!(einheitname.Equals("")) && (headerTextBox.Text.Equals("")))
+                            headername = einheitname;
+                        else
+                            headername = headerTextBox.Text;
+
+                        if (filterAktivLabel.Visible == true)
+                        {
+                            headername += " - Liste gefiltert";
+                        }
+
+                        exportCSV.WriteLine(headername);
+                        // The file starts with two lines (title, export time) before the column
+                        // header.
+                        exportCSV.WriteLine("Exportdatum/-zeit:;" + DateTime.Now.ToString("yyyy-MM-dd") + " " + DateTime.Now.ToString("HH:mm"));
+                        exportCSV.WriteLine("Lfd.Nr.;Organisation;Ortskennung;Kennziffer;Einheit;Status;Führer;Unterführer;Mannschaft;Kontaminiert;KFZ-Kennzeichen;Parkplatz;EVTADOR an;EVTADOR ab");
+                        while (exportMyEnum.MoveNext())
+                        {
+                            ListViewItem erzeile = (ListViewItem)exportMyEnum.Current;
+                            exportCSV.Write(erzeile.Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[1].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[2].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[3].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[4].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[5].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[6].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[7].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[8].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[9].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[10].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[11].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[12].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[13].Text);
+                            exportCSV.WriteLine("");
+                        }
+                        exportCSV.Close();
                     }
-                    exportCSV.Close();
                     MessageBox.Show("Die CSV-Datei wurde unter " + name.ToString() + " gespeichert.", "EVTADOR-Verwaltung", MessageBoxButtons.OK, MessageBoxIcon.None);
                 }
                 catch (Exception exc)
@@ -1807,35 +1817,37 @@ namespace SynoLin
                 String name = exportVorplanungSaveFileDialog.FileName;
                 try
                 {
-                    StreamWriter exportCSV = new StreamWriter(name, false, System.Text.Encoding.Default);
-                    // CSV-Vorlage erstellen
-                    string fileHeader01 = "DIE ERSTEN FUENF ZEILEN NICHT LOESCHEN - SIE WERDEN NICHT IMPORTIERT";
-                    string fileHeader02 = "BESCHREIBUNG";
-                    string fileHeader03 = "DATUM UND NAME";
-                    string fileHeader04 = "Organisation;Ortskennung;Kennziffer;Einheit;";
-                    string fileHeader05 = "============================================";
-                    exportCSV.WriteLine(fileHeader01);
-                    exportCSV.WriteLine(fileHeader02);
-                    exportCSV.WriteLine(fileHeader03);
-                    exportCSV.WriteLine(fileHeader04);
-                    exportCSV.WriteLine(fileHeader05);
-                    while (exportMyEnum.MoveNext())
+                    using (StreamWriter exportCSV = new StreamWriter(name, false, System.Text.Encoding.Default))
                     {
-                        ListViewItem erzeile = (ListViewItem)exportMyEnum.Current;
-                        // Only organisation, location code, code number and unit are saved. Each
-                        // line ends with ";", which gives the importer an empty fifth field that
-                        // it ignores.
-                        exportCSV.Write(erzeile.SubItems[1].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[2].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[3].Text);
-                        exportCSV.Write(";");
-                        exportCSV.Write(erzeile.SubItems[4].Text);
-                        exportCSV.Write(";");
-                        exportCSV.WriteLine("");
+                        // CSV-Vorlage erstellen
+                        string fileHeader01 = "DIE ERSTEN FUENF ZEILEN NICHT LOESCHEN - SIE WERDEN NICHT IMPORTIERT";
+                        string fileHeader02 = "BESCHREIBUNG";
+                        string fileHeader03 = "DATUM UND NAME";
+                        string fileHeader04 = "Organisation;Ortskennung;Kennziffer;Einheit;";
+                        string fileHeader05 = "============================================";
+                        exportCSV.WriteLine(fileHeader01);
+                        exportCSV.WriteLine(fileHeader02);
+                        exportCSV.WriteLine(fileHeader03);
+                        exportCSV.WriteLine(fileHeader04);
+                        exportCSV.WriteLine(fileHeader05);
+                        while (exportMyEnum.MoveNext())
+                        {
+                            ListViewItem erzeile = (ListViewItem)exportMyEnum.Current;
+                            // Only organisation, location code, code number and unit are saved. Each
+                            // line ends with ";", which gives the importer an empty fifth field that
+                            // it ignores.
+                            exportCSV.Write(erzeile.SubItems[1].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[2].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[3].Text);
+                            exportCSV.Write(";");
+                            exportCSV.Write(erzeile.SubItems[4].Text);
+                            exportCSV.Write(";");
+                            exportCSV.WriteLine("");
+                        }
+                        exportCSV.Close();
                     }
-                    exportCSV.Close();
                     MessageBox.Show("Die CSV-Datei wurde unter " + name.ToString() + " gespeichert.", "EVTADOR-Verwaltung", MessageBoxButtons.OK, MessageBoxIcon.None);
                 }
                 catch (Exception exc)
@@ -2425,6 +2437,9 @@ namespace SynoLin
             {
                 MessageBox.Show("Es ist ein Fehler aufgetreten!\n\n" + ex.Message, "EVTADOR-Verwaltung", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            // The old channel is aborted, which ends its session on the server; Mono's Close
+            // waits on this duplex binding until it times out.
+            _client.Abort();
             try
             {
                 // Every new client gets a new callback context, while the same _guid is registered
